@@ -1,0 +1,25 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+[RequireComponent(typeof(RCCDashboardInputs))]
+public class RCCUIDashboardDisplay : MonoBehaviour {
+
+	RCCDashboardInputs inputs;
+	
+	public Text RPMLabel;
+	public Text KMHLabel;
+	public Text GearLabel;
+	
+	void Start () {
+		inputs = GetComponent<RCCDashboardInputs>();
+	}
+	
+	void Update () {
+
+		RPMLabel.text = inputs.RPM.ToString("0");
+		KMHLabel.text = inputs.KMH.ToString("0");
+		// Gear is zero-based, so 0 shows "1" and 2 shows "3"; any negative value shows "R".
+		GearLabel.text = (inputs.Gear >= 0f) ? (inputs.Gear + 1).ToString("0"): "R";
+
+	}
+}
