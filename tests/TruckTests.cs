@@ -13,99 +13,98 @@ public class TruckTests : SceneTest
 	}
 
 	[Fact]
-	public void WaterHeatsTheEngineWetsTheTruckAndTheGaugeFallsOutside()
+	public void WaterHeatsEngineAndWetsTruckGaugeFallsOutside()
 	{
-		var truck = Truck();
-		truck.MyWet = Add<ParticleEmitter>("Wet", truck.transform);
-		truck.myWheelMat = new[] { new Material() };
-		truck.myWheelMat[0].SetFloat("_Blend", 1);
+		var t = Truck();
+		t.MyWet = Add<ParticleEmitter>("Wet", t.transform);
+		t.myWheelMat = new[] { new Material() };
+		t.myWheelMat[0].SetFloat("_Blend", 1);
 		Transform gauge = Add<EngineHeat>("GUIEngine").transform;
 		Water().AddComponent<WaterTrigger>();
-		Drive(truck, In);
+		Drive(t, In);
 		Host.Run(2f);
-		Assert.Equal(200, truck.MyWet.minEmission);
-		Assert.Equal(0, truck.myWheelMat[0].GetFloat("_Blend"));
+		Assert.Equal(200, t.MyWet.minEmission);
+		Assert.Equal(0, t.myWheelMat[0].GetFloat("_Blend"));
 		float hot = gauge.localScale.x;
 		Assert.InRange(hot, 0.09f, 0.11f);
-		Drive(truck, Vector3.zero);
+		Drive(t, Vector3.zero);
 		Host.Run(0.5f);
 		Assert.True(gauge.localScale.x < hot - 0.04f);
 	}
 
 	[Fact]
-	public void WheelInWaterSplashesByRpmCappedAt80AndStopsOutside()
+	public void WheelSplashFollowsRpmCappedAt80StopsOutside()
 	{
-		var truck = Truck();
-		GameObject wheel = Obj("Wheel", truck.transform);
-		WheelCollider wc = wheel.AddComponent<WheelCollider>();
+		var t = Truck();
+		GameObject w = Obj("Wheel", t.transform);
+		var wc = w.AddComponent<WheelCollider>();
 		wc.rpm = 40;
-		GameObject fx = Obj("Spray", wheel.transform);
-		var spray = fx.AddComponent<ParticleSystem>();
-		var emit = fx.AddComponent<EllipsoidParticleEmitter>();
-		wheel.AddComponent<TekerFosu>();
-		wheel.AddComponent<TekerFosurdat>();
+		GameObject fx = Obj("Spray", w.transform);
+		var ps = fx.AddComponent<ParticleSystem>();
+		var em = fx.AddComponent<EllipsoidParticleEmitter>();
+		w.AddComponent<TekerFosu>();
+		w.AddComponent<TekerFosurdat>();
 		var clip = new AudioClip();
 		Add<EngineHeat>("GUIEngine").TekerSesi = clip;
 		Water();
-		Drive(truck, In);
+		Drive(t, In);
 		Host.Step(0.02f);
-		var audio = wheel.GetComponent<AudioSource>();
-		Assert.Equal((2.5f, 1f, 1f, 40f), (spray.startSpeed, spray.startSize, audio.volume, emit.maxEmission));
-		Assert.True(audio.clip == clip && audio.loop);
+		var a = w.GetComponent<AudioSource>();
+		Assert.Equal((2.5f, 1f, 1f, 40f), (ps.startSpeed, ps.startSize, a.volume, em.maxEmission));
+		Assert.True(a.clip == clip && a.loop);
 		wc.rpm = -200;
 		Host.Step(0.02f);
-		Assert.Equal((5f, 80f), (spray.startSpeed, emit.minEmission));
-		Drive(truck, Vector3.zero);
-		Assert.Equal((0f, 0f), (spray.startSpeed, audio.volume));
+		Assert.Equal((5f, 80f), (ps.startSpeed, em.minEmission));
+		Drive(t, Vector3.zero);
+		Assert.Equal((0f, 0f), (ps.startSpeed, a.volume));
 	}
 
 	[Fact]
-	public void TurningWheelInMudSpawnsUpTo20ClumpsThatDropTheirStones()
+	public void TurningWheelInMudMakesUpTo20ClumpsThatDropStones()
 	{
-		GameObject wheel = Obj("Wheel");
-		Transform holder = Obj("MudHolder", wheel.transform).transform;
-		var wc = wheel.AddComponent<WheelCollider>();
+		GameObject w = Obj("Wheel");
+		Transform h = Obj("MudHolder", w.transform).transform;
+		var wc = w.AddComponent<WheelCollider>();
 		wc.isGrounded = true;
-		var teker = wheel.AddComponent<TekerScripti>();
-		teker.myWheel = wc;
-		teker.inMud = true;
-		teker.Cizgi = new[] { Obj("P0").transform, Obj("P1").transform };
-		teker.Cizgi[1].position = new Vector3(0, 0, 2);
-		teker.MyCamur = Obj("Mud");
-		teker.MyCamur.AddComponent<KucukTaslar>();
-		Obj("Stone", teker.MyCamur.transform).SetActive(false);
-		Host.Prefab(teker.MyCamur);
+		var ts = w.AddComponent<TekerScripti>();
+		ts.myWheel = wc;
+		ts.inMud = true;
+		ts.Cizgi = new[] { h };
+		ts.MyCamur = Obj("Mud");
+		ts.MyCamur.AddComponent<KucukTaslar>();
+		Obj("Stone", ts.MyCamur.transform).SetActive(false);
+		Host.Prefab(ts.MyCamur);
 		Host.Run(0.5f);
-		Assert.Equal(0, holder.childCount);
+		Assert.Equal(0, h.childCount);
 		wc.rpm = 20;
 		Host.Run(1f);
-		Assert.InRange(holder.childCount, 4, 6);
+		Assert.InRange(h.childCount, 4, 6);
 		Host.Run(15f);
-		Assert.Equal(20, holder.childCount);
-		Assert.Equal(holder, GameObject.Find("Stone").transform.parent);
+		Assert.Equal(20, h.childCount);
+		Assert.Equal(h, GameObject.Find("Stone").transform.parent);
 	}
 
 	[Fact]
-	public void TarpDarkensInWaterAndDriesOutside()
+	public void TarpDarkensInWaterDriesOutside()
 	{
-		var truck = Truck();
-		GameObject tarp = Obj("Tarp", truck.transform);
+		var t = Truck();
+		GameObject tarp = Obj("Tarp", t.transform);
 		tarp.AddComponent<BoxCollider>();
-		var tente = tarp.AddComponent<Tente>();
-		tente.MyMat = new Material();
-		tente.MyColor = Color.white;
+		var te = tarp.AddComponent<Tente>();
+		te.MyMat = new Material();
+		te.MyColor = Color.white;
 		Water();
-		Drive(truck, In);
+		Drive(t, In);
 		Host.Run(1f);
-		float wet = tente.MyMat.color.r;
+		float wet = te.MyMat.color.r;
 		Assert.True(wet < 0.4f);
-		Drive(truck, Vector3.zero);
+		Drive(t, Vector3.zero);
 		Host.Run(3f);
-		Assert.True(tente.MyMat.color.r > wet + 0.03f);
+		Assert.True(te.MyMat.color.r > wet + 0.03f);
 	}
 
 	[Fact]
-	public void MainTextureIsTheStrongestSplatLayerUnderThePoint()
+	public void MainTextureIsStrongestSplatUnderPoint()
 	{
 		Terrain t = Add<Terrain>("Terrain");
 		t.transform.position = new Vector3(100, 0, 100);
