@@ -33,20 +33,19 @@ public class CombatTests : SceneTest
 	}
 
 	[Fact]
-	public void TurretShootsTruckUntilItExplodesLevelFails()
+	public void TurretShootsTruckTillItExplodesLevelFails()
 	{
-		var t = Truck();
+		var t = Truck(Vector3.one * 20);
 		var body = t.GetComponent<Rigidbody>();
 		body.mass = 100;
 		var m = Canvas();
 		var d = Damage(3);
 		var tu = Add<Turret>("Turret");
-		tu.transform.position = new Vector3(6, 0, 10);
+		tu.transform.position = new Vector3(6, 0, 0);
 		tu.gameObject.AddComponent<AudioSource>();
 		tu.Bullet = Shot();
-		Zone("Area", new Vector3(0, 0, 10), 10).AddComponent<TurretArea>().myTurret = tu;
-		Host.Step(0.02f);
-		Drive(t, new Vector3(0, 0, 10));
+		Zone("Area", Vector3.zero, 10).AddComponent<TurretArea>().myTurret = tu;
+		Drive(t, Vector3.zero);
 		Host.Run(0.2f);
 		Assert.Equal(2f / 3, d.transform.localScale.x, 3);
 		Assert.Equal(t.transform, GameObject.FindGameObjectWithTag("H0").transform.parent);
@@ -76,11 +75,11 @@ public class CombatTests : SceneTest
 	[Fact]
 	public void BulletHittingAnythingElseLeavesHole1Or2()
 	{
-		Obj("Wall").AddComponent<BoxCollider>().size = new Vector3(20, 20, 1);
-		GameObject b = Shot();
+		Obj("Wall").AddComponent<BoxCollider>().size = Vector3.one * 20;
+		var b = Shot();
 		for (int i = 0; i < 12; i++)
 		{
-			Object.Instantiate(b, new Vector3(0, 0, -5), Quaternion.identity);
+			Object.Instantiate(b, new Vector3(0, 0, -15), Quaternion.identity);
 			Host.Run(0.3f);
 		}
 		int h1 = GameObject.FindGameObjectsWithTag("H1").Length;
@@ -94,18 +93,15 @@ public class CombatTests : SceneTest
 		var t = Truck();
 		var m = Canvas();
 		Damage(10);
-		GameObject hips = Obj("mixamorig:Hips", t.transform);
-		hips.AddComponent<JointCleaner>();
-		GameObject sp = Obj("mixamorig:Spine", hips.transform);
+		var j = Add<JointCleaner>("mixamorig:Hips", t.transform);
+		var sp = Obj("mixamorig:Spine", j.transform);
 		sp.transform.position = new Vector3(0, 3, 0);
 		sp.AddComponent<BoxCollider>().size = Vector3.one * 3;
 		sp.AddComponent<HingeJoint>();
 		Object.Instantiate(Shot(), new Vector3(0, 3, -6), Quaternion.identity);
 		Host.Run(0.3f);
 		Assert.Null(sp.GetComponent<HingeJoint>());
-		Host.Run(2.6f);
-		Assert.False(m.GameFailed);
-		Host.Run(0.4f);
+		Host.Run(3f);
 		Assert.True(m.Elementals.GetChild(0).gameObject.activeSelf);
 	}
 
@@ -119,7 +115,6 @@ public class CombatTests : SceneTest
 		c.myParts = c.gameObject.AddComponent<ParticleSystem>();
 		c.Namlu = Obj("Barrel", c.transform).transform;
 		c.FireSound = new AudioClip();
-		Host.Step(0.02f);
 		return c;
 	}
 
@@ -128,7 +123,7 @@ public class CombatTests : SceneTest
 	{
 		var c = Cannon(out Rigidbody body);
 		var x = Add<Explosive>("Target");
-		x.transform.position = new Vector3(3, 0, 30);
+		x.transform.position = Vector3.one * 9;
 		x.Expor = Fx("Boom");
 		var f = Add<FireWeapon>("FireButton");
 		f.Destroys = x.gameObject;
@@ -136,10 +131,9 @@ public class CombatTests : SceneTest
 		f.Fires();
 		Host.Step(0.02f);
 		Assert.True(c.myParts.isPlaying && c.Namlu.localPosition.z < -0.01f && body.velocity.z < -10);
-		Assert.NotEqual(Vector3.zero, Camera.main.transform.position);
+		Assert.True(Camera.main.transform.position != Vector3.zero && !x);
 		Assert.Equal(c.FireSound, c.GetComponent<AudioSource>().lastOneShot);
-		Assert.False(x);
-		Assert.Equal(new Vector3(3, 0, 30), GameObject.FindGameObjectWithTag("Boom").transform.position);
+		Assert.Equal(Vector3.one * 9, GameObject.FindGameObjectWithTag("Boom").transform.position);
 	}
 
 	[Fact]

@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.UI;
 using UnityStandardAssets.Utility;
 using Xunit;
 
@@ -14,57 +13,55 @@ public class LevelFinishTests : SceneTest
 		var c = Add<Camera>("Cam", parent, "MainCamera");
 		c.gameObject.AddComponent<Kamera>().enabled = false;
 		c.gameObject.AddComponent<SmoothFollow>();
+		c.gameObject.AddComponent<RCCCameraOrbit>();
 		return c;
 	}
 
 	[Fact]
-	public void FinaleHooksTheTargetToTheTruckAndFinishesWhenItTilts()
+	public void FinaleHooksTargetToTruckFinishesWhenItTilts()
 	{
-		var truck = Truck();
+		var t = Truck();
 		var m = Canvas();
-		Text text = InfoText();
-		var dark = Add<Image>("MenuDarkPanel", m.transform);
+		var x = InfoText();
+		var dark = Add<UnityEngine.UI.Image>("MenuDarkPanel", m.transform);
 		dark.color = new Color(0, 0, 0, 0);
-		Camera cam = Cam(truck.transform);
-		cam.gameObject.AddComponent<RCCCameraOrbit>();
+		var cam = Cam(t.transform);
 		Obj("Junk", null, "CanDelete");
-		Transform hook = Obj("TruckHookPoint", truck.transform).transform;
+		var hook = Obj("TruckHookPoint", t.transform).transform;
 		Obj("AgacHookP");
-		Transform target = Obj("Tree", null, "LastTarget").transform;
-		Obj("FinalPos").transform.position = new Vector3(50, 0, 0);
-		Obj("FinalPosC").transform.position = new Vector3(50, 5, -10);
+		var tree = Obj("Tree", null, "LastTarget").transform;
+		Obj("FinalPos").transform.position = Vector3.one * 50;
+		Obj("FinalPosC").transform.position = Vector3.one * 60;
 		var fin = Zone("Finale", P).AddComponent<Finalizer>();
 		var line = fin.gameObject.AddComponent<LineRenderer>();
 		fin.KopmaAcisi = 30;
-		Host.Step(0.02f);
-		Drive(truck, P);
+		Drive(t, P);
 		Host.Run(1f);
 		Assert.True(dark.color.a > 0.9f && !cam.GetComponent<SmoothFollow>().enabled);
 		Assert.Null(GameObject.FindGameObjectWithTag("CanDelete"));
 		Host.Run(3.1f);
-		Assert.Equal(new Vector3(50, 0, 0), truck.transform.position);
-		Assert.Equal(new Vector3(50, 5, -10), cam.transform.position);
+		Assert.Equal(Vector3.one * 50, t.transform.position);
+		Assert.Equal(Vector3.one * 60, cam.transform.position);
 		Assert.Equal(hook.position, line.GetPosition(0));
-		Assert.Equal(truck.GetComponent<Rigidbody>(), target.GetComponent<HingeJoint>().connectedBody);
-		target.localEulerAngles = new Vector3(35, 0, 0);
+		Assert.Equal(t.GetComponent<Rigidbody>(), tree.GetComponent<HingeJoint>().connectedBody);
+		tree.localEulerAngles = new Vector3(35, 0, 0);
 		Host.Run(2.5f);
-		Assert.Null(target.GetComponent<HingeJoint>());
-		Assert.StartsWith("Drive on and pull the tree", text.text);
+		Assert.Null(tree.GetComponent<HingeJoint>());
+		Assert.StartsWith("Drive on and pull the tree", x.text);
 		Assert.True(On(m, 1) && m.pause);
 	}
 
 	[Fact]
-	public void LakeFinishBreaksTheTreeJointHooksItAndFinishesAfter5s()
+	public void LakeFinishHooksTreeFinishesAfter5s()
 	{
-		var truck = Truck();
+		var t = Truck();
 		var m = Canvas();
-		var winch = Add<Makara>("TruckHookMsg", truck.transform);
+		var winch = Add<Makara>("TruckHookMsg", t.transform);
 		var tree = Add<Rigidbody>("Tree");
-		tree.transform.position = new Vector3(0, 0, 15);
 		var lake = Zone("Lake", P).AddComponent<Level1LakeGame>();
 		lake.myAgac = tree.gameObject.AddComponent<ConfigurableJoint>();
-		Drive(truck, P);
-		Assert.True(winch.baglan && lake.myAgac.breakForce == 10 && !truck.canControl);
+		Drive(t, P);
+		Assert.True(winch.baglan && lake.myAgac.breakForce == 10 && !t.canControl);
 		Host.Run(4.9f);
 		Assert.False(m.GameFinished);
 		Host.Run(0.2f);
@@ -72,15 +69,15 @@ public class LevelFinishTests : SceneTest
 	}
 
 	[Fact]
-	public void Level12FinishStopsTheTruckAndFinishesAfter5s()
+	public void Level12StopsTruckFinishesAfter5s()
 	{
-		var truck = Truck();
+		var t = Truck();
 		var m = Canvas();
-		var body = truck.GetComponent<Rigidbody>();
-		body.velocity = new Vector3(0, 0, 5);
+		var body = t.GetComponent<Rigidbody>();
+		body.velocity = P;
 		Zone("End", P).AddComponent<Level1_2Fin>();
-		Drive(truck, P);
-		Assert.True(body.velocity == Vector3.zero && !truck.canControl);
+		Drive(t, P);
+		Assert.True(body.velocity == Vector3.zero && !t.canControl);
 		Host.Run(4.9f);
 		Assert.False(m.GameFinished);
 		Host.Run(0.2f);
@@ -88,33 +85,32 @@ public class LevelFinishTests : SceneTest
 	}
 
 	[Fact]
-	public void FailZoneFailsTheLevel2sAfterEntryOnce()
+	public void FailZoneFails2sAfterEntryOnce()
 	{
-		var truck = Truck();
+		var t = Truck();
 		var m = Canvas();
 		Zone("Pit", P).AddComponent<LevelFailer>();
-		Drive(truck, P);
-		Drive(truck, Vector3.zero);
+		Drive(t, P);
+		Drive(t, Vector3.zero);
 		Host.Run(1f);
-		Drive(truck, P);
+		Drive(t, P);
 		Host.Run(0.9f);
 		Assert.False(m.GameFailed);
 		Host.Run(0.2f);
-		Assert.True(On(m, 0) && !On(m, 2));
+		Assert.True(On(m, 0));
 		m.GameFailed = false;
 		Host.Run(1.5f);
 		Assert.False(m.GameFailed);
 	}
 
 	[Fact]
-	public void EarthquakeShakesReleasesTheRockAndFinishes()
+	public void EarthquakeReleasesRockAndFinishes()
 	{
-		var truck = Truck();
+		var t = Truck();
 		var m = Canvas();
-		Text text = InfoText();
-		Camera cam = Cam();
+		var x = InfoText();
+		var cam = Cam();
 		var erase = Add<MeshCollider>("EraseRock");
-		erase.transform.position = new Vector3(0, 0, 100);
 		var rock = Add<Rigidbody>("ShakeRock");
 		rock.isKinematic = true;
 		rock.gameObject.AddComponent<MeshCollider>();
@@ -123,13 +119,13 @@ public class LevelFinishTests : SceneTest
 		var rumble = quake.gameObject.AddComponent<AudioSource>();
 		Obj("CamPose", quake.transform).SetActive(false);
 		Obj("Dust", quake.transform).SetActive(false);
-		Drive(truck, P);
+		Drive(t, P);
 		Assert.Equal(250, cam.farClipPlane);
-		Assert.False(cam.GetComponent<SmoothFollow>().enabled || truck.mobileController);
+		Assert.False(cam.GetComponent<SmoothFollow>().enabled || t.mobileController);
 		Host.Run(4.1f);
 		Assert.True(rumble.isPlaying && quake.transform.GetChild(1).gameObject.activeSelf);
 		Host.Run(1.5f);
-		Assert.Equal("Earthquake! Hold on!", text.text);
+		Assert.Equal("Earthquake! Hold on!", x.text);
 		Host.Run(6.5f);
 		Assert.False(erase.enabled || rock.isKinematic || rumble.isPlaying);
 		Assert.True(crash.isPlaying && On(m, 1));

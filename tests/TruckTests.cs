@@ -7,7 +7,7 @@ public class TruckTests : SceneTest
 
 	static GameObject Water()
 	{
-		GameObject w = Zone("Water", In);
+		var w = Zone("Water", In);
 		w.tag = "Water";
 		return w;
 	}
@@ -19,7 +19,7 @@ public class TruckTests : SceneTest
 		t.MyWet = Add<ParticleEmitter>("Wet", t.transform);
 		t.myWheelMat = new[] { new Material() };
 		t.myWheelMat[0].SetFloat("_Blend", 1);
-		Transform gauge = Add<EngineHeat>("GUIEngine").transform;
+		var gauge = Add<EngineHeat>("GUIEngine").transform;
 		Water().AddComponent<WaterTrigger>();
 		Drive(t, In);
 		Host.Run(2f);
@@ -36,10 +36,10 @@ public class TruckTests : SceneTest
 	public void WheelSplashFollowsRpmCappedAt80StopsOutside()
 	{
 		var t = Truck();
-		GameObject w = Obj("Wheel", t.transform);
+		var w = Obj("Wheel", t.transform);
 		var wc = w.AddComponent<WheelCollider>();
 		wc.rpm = 40;
-		GameObject fx = Obj("Spray", w.transform);
+		var fx = Obj("Spray", w.transform);
 		var ps = fx.AddComponent<ParticleSystem>();
 		var em = fx.AddComponent<EllipsoidParticleEmitter>();
 		w.AddComponent<TekerFosu>();
@@ -62,8 +62,8 @@ public class TruckTests : SceneTest
 	[Fact]
 	public void TurningWheelInMudMakesUpTo20ClumpsThatDropStones()
 	{
-		GameObject w = Obj("Wheel");
-		Transform h = Obj("MudHolder", w.transform).transform;
+		var w = Obj("Wheel");
+		var h = Obj("MudHolder", w.transform).transform;
 		var wc = w.AddComponent<WheelCollider>();
 		wc.isGrounded = true;
 		var ts = w.AddComponent<TekerScripti>();
@@ -88,7 +88,7 @@ public class TruckTests : SceneTest
 	public void TarpDarkensInWaterDriesOutside()
 	{
 		var t = Truck();
-		GameObject tarp = Obj("Tarp", t.transform);
+		var tarp = Obj("Tarp", t.transform);
 		tarp.AddComponent<BoxCollider>();
 		var te = tarp.AddComponent<Tente>();
 		te.MyMat = new Material();
@@ -106,12 +106,11 @@ public class TruckTests : SceneTest
 	[Fact]
 	public void MainTextureIsStrongestSplatUnderPoint()
 	{
-		Terrain t = Add<Terrain>("Terrain");
-		t.transform.position = new Vector3(100, 0, 100);
+		var t = Add<Terrain>("Terrain");
+		t.transform.position = Vector3.one * 100;
 		var map = new float[4, 4, 3];
 		map[0, 0, 1] = 0.6f;
 		map[0, 0, 2] = 0.4f;
-		map[1, 2, 0] = 0.3f;
 		map[1, 2, 2] = 0.7f;
 		t.terrainData.SetAlphamaps(0, 0, map);
 		Assert.Equal(1, TerrainSurface.GetMainTexture(new Vector3(150, 0, 150)));
