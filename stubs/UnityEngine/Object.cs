@@ -112,8 +112,6 @@ namespace UnityEngine
 		public bool isStatic;
 		public bool activeSelf { get; internal set; } = true;
 
-		public GameObject() : this("New Game Object") { }
-
 		public GameObject(string name)
 		{
 			this.name = name;

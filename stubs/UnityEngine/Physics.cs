@@ -99,15 +99,12 @@ namespace UnityEngine
 	{
 		public GameObject gameObject { get; internal set; }
 		public Transform transform { get { return gameObject.transform; } }
-		public Collider collider { get; internal set; }
 		public ContactPoint[] contacts { get; internal set; }
 	}
 
 	public struct RaycastHit
 	{
-		public Vector3 point;
-		public float distance;
-		public Collider collider;
+		internal Collider collider;
 		public Transform transform { get { return collider == null ? null : collider.transform; } }
 	}
 
@@ -203,7 +200,7 @@ namespace UnityEngine
 			float px = hs.x + ho.x - Math.Abs(d.x), py = hs.y + ho.y - Math.Abs(d.y), pz = hs.z + ho.z - Math.Abs(d.z);
 			Vector3 normal = px <= py && px <= pz ? new Vector3(Math.Sign(d.x), 0, 0) : py <= pz ? new Vector3(0, Math.Sign(d.y), 0) : new Vector3(0, 0, Math.Sign(d.z));
 			var point = new Vector3(Mathf.Clamp(cs.x, co.x - ho.x, co.x + ho.x), Mathf.Clamp(cs.y, co.y - ho.y, co.y + ho.y), Mathf.Clamp(cs.z, co.z - ho.z, co.z + ho.z));
-			return new Collision { gameObject = other.gameObject, collider = other, contacts = new[] { new ContactPoint { point = point, normal = normal } } };
+			return new Collision { gameObject = other.gameObject, contacts = new[] { new ContactPoint { point = point, normal = normal } } };
 		}
 
 		/// <summary>The nearest collider the ray enters, skipping layer 2 (Ignore Raycast) and any collider
@@ -237,7 +234,7 @@ namespace UnityEngine
 				if (inside || missed || enter >= best)
 					continue;
 				best = enter;
-				hitInfo = new RaycastHit { collider = c, distance = enter, point = origin + dir * enter };
+				hitInfo = new RaycastHit { collider = c };
 			}
 			return hitInfo.collider != null;
 		}
