@@ -66,8 +66,7 @@ namespace UnityEngine
 				Call(b, "LateUpdate", null);
 			foreach (GameObject g in Scene())
 				if (g.activeInHierarchy && g.GetComponent<Renderer>() != null)
-					foreach (MonoBehaviour b in g.components.OfType<MonoBehaviour>().ToArray())
-						Call(b, "OnWillRenderObject", null);
+					CallAll(g, "OnWillRenderObject", null);
 			FlushDestroys();
 			Input.keys.Clear();
 		}
@@ -149,6 +148,15 @@ namespace UnityEngine
 				}
 			}
 			return found.Length > 0;
+		}
+
+		/// <summary>Calls the named method on every MonoBehaviour of the object; returns whether any had it.</summary>
+		internal static bool CallAll(GameObject g, string name, object arg)
+		{
+			bool received = false;
+			foreach (MonoBehaviour b in g.components.OfType<MonoBehaviour>().ToArray())
+				received |= Call(b, name, arg);
+			return received;
 		}
 
 		internal static void StartRoutine(MonoBehaviour owner, IEnumerator body)

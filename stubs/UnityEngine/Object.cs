@@ -151,11 +151,7 @@ namespace UnityEngine
 
 		public void SendMessage(string methodName, object value = null)
 		{
-			bool received = false;
-			if (activeInHierarchy)
-				foreach (MonoBehaviour b in components.OfType<MonoBehaviour>().ToArray())
-					received |= Host.Call(b, methodName, value);
-			if (!received)
+			if (!(activeInHierarchy && Host.CallAll(this, methodName, value)))
 				Debug.LogError("SendMessage " + methodName + " has no receiver!");
 		}
 

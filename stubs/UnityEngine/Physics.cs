@@ -168,8 +168,8 @@ namespace UnityEngine
 						Both(a, b, entered ? "OnTriggerEnter" : "OnTriggerStay");
 					else if (entered)
 					{
-						Send(a.gameObject, "OnCollisionEnter", Hit(a, b));
-						Send(b.gameObject, "OnCollisionEnter", Hit(b, a));
+						Host.CallAll(a.gameObject, "OnCollisionEnter", Hit(a, b));
+						Host.CallAll(b.gameObject, "OnCollisionEnter", Hit(b, a));
 					}
 				}
 			foreach ((Collider a, Collider b) in touching.Except(now).ToArray())
@@ -181,14 +181,8 @@ namespace UnityEngine
 
 		static void Both(Collider a, Collider b, string message)
 		{
-			Send(a.gameObject, message, b);
-			Send(b.gameObject, message, a);
-		}
-
-		static void Send(GameObject g, string message, object arg)
-		{
-			foreach (MonoBehaviour m in g.components.OfType<MonoBehaviour>().ToArray())
-				Host.Call(m, message, arg);
+			Host.CallAll(a.gameObject, message, b);
+			Host.CallAll(b.gameObject, message, a);
 		}
 
 		/// <summary>What the collider self is told when it starts to touch other.</summary>
