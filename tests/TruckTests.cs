@@ -51,7 +51,7 @@ public class TruckTests : SceneTest
 		Host.Step(0.02f);
 		var a = w.GetComponent<AudioSource>();
 		Assert.Equal((2.5f, 1f, 1f, 40f), (ps.startSpeed, ps.startSize, a.volume, em.maxEmission));
-		Assert.True(a.clip == clip && a.loop);
+		Assert.True(a.clip == clip && a.loop && a.isPlaying);
 		wc.rpm = -200;
 		Host.Step(0.02f);
 		Assert.Equal((5f, 80f), (ps.startSpeed, em.minEmission));

@@ -192,7 +192,9 @@ namespace UnityEngine
 
 	public class Behaviour : Component
 	{
-		public bool enabled = true;
+		bool on = true;
+		public bool enabled { get { return on; } set { if (value && !on) OnTurnedOn(); on = value; } }
+		internal virtual void OnTurnedOn() { }
 	}
 
 	public class Coroutine { }

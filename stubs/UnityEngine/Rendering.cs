@@ -156,12 +156,14 @@ namespace UnityEngine
 		public float spatialBlend;
 		public float minDistance = 1f;
 		public float maxDistance = 500f;
+		public bool playOnAwake = true;
 		public bool isPlaying { get; private set; }
 
 		/// <summary>The clip last given to PlayOneShot (stand-in only: nothing is heard).</summary>
 		public AudioClip lastOneShot { get; private set; }
 
 		public void Play() { isPlaying = true; }
+		internal override void OnTurnedOn() { if (playOnAwake && clip) Play(); }
 		public void Stop() { isPlaying = false; }
 		public void PlayOneShot(AudioClip clip) { lastOneShot = clip; }
 	}
