@@ -9,4 +9,16 @@ public class RCCDashboardInputs : MonoBehaviour {
 	/// </summary>
 	public float Gear;
 
+	RCCCarControllerV2 carController;
+
+	void Start () {
+		carController = GameObject.FindGameObjectWithTag("Player").GetComponent<RCCCarControllerV2>();
+	}
+
+	void Update () {
+		RPM = carController.EngineRPM;
+		KMH = carController.speed;
+		Gear = carController.reversing ? -1 : carController.currentGear;
+	}
+
 }
