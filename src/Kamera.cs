@@ -87,10 +87,8 @@ public class Kamera : MonoBehaviour
 
                     for (int a = 0; a < root.transform.childCount; a++)
                     {
-                        if (root.transform.GetChild(a).GetComponent<MeshRenderer>() != null)
+                        if (root.transform.GetChild(a).GetComponent<MeshRenderer>() != null && !root.transform.GetChild(a).GetComponent<MatChanger>())
                         {
-                            // Children get MatChanger without the duplicate check used on the
-                            // root, so repeat hits can add more.
                             root.transform.GetChild(a).gameObject.AddComponent<MatChanger>();
                         }
                     }
