@@ -63,10 +63,10 @@ public class Finalizer : MonoBehaviour {
 
 
 
-				// localEulerAngles.x is reported in the 0 to 360 range, so a backward tilt shows
-				// up as a value near 360, not a negative one. Koptu makes the break fire only
-				// once.
-				if (Mathf.Abs (FinalObject.localEulerAngles.x) >= KopmaAcisi && !Koptu) {
+				// localEulerAngles.x is reported in the 0 to 360 range, so it is turned into a signed
+				// tilt first and a backward tilt counts like a forward one. Koptu makes the break
+				// fire only once.
+				if (Mathf.Abs (Mathf.DeltaAngle (0, FinalObject.localEulerAngles.x)) >= KopmaAcisi && !Koptu) {
 					Koptu = true;
 					Kopar ();
 				}

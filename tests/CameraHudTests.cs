@@ -23,11 +23,12 @@ public class CameraHudTests : SceneTest
 		var follow = cam.gameObject.AddComponent<UnityStandardAssets.Utility.SmoothFollow>();
 		cam.transform.position = new Vector3(0, 5, -10);
 		var wall = Add<MeshRenderer>("Wall");
-		wall.transform.position = new Vector3(0, 2.5f, -3.5f);
 		wall.gameObject.AddComponent<BoxCollider>();
 		var part = Add<MeshRenderer>("Part", wall.transform);
+		wall.transform.position = new Vector3(0, 2.5f, -3.5f);
+		part.gameObject.AddComponent<BoxCollider>();
 		var b = Add<CamButton>("CamButton");
-		F();
+		Host.Run(0.04f);
 		b.SendMessage("Press");
 		F();
 		Assert.Equal((2, 0.3f, true), (wall.gameObject.layer, wall.material.color.a, (bool)part.GetComponent<MatChanger>()));
@@ -35,6 +36,9 @@ public class CameraHudTests : SceneTest
 		cam.SendMessage("InOut");
 		F();
 		Assert.Equal((false, true, null), (kill.activeSelf, follow.enabled, cam.transform.parent));
+		wall.transform.position = Vector3.one * 99;
+		Host.Run(2.5f);
+		Assert.Equal(1f, part.material.color.a);
 	}
 
 	[Fact]
@@ -197,17 +201,18 @@ public class CameraHudTests : SceneTest
 	[Fact]
 	public void DashboardAndPedal()
 	{
+		var car = Truck();
+		car.GetComponent<Rigidbody>().velocity = Vector3.forward * 13;
+		car.EngineRPM = 3200;
+		car.currentGear = 2;
 		var dash = Add<RCCUIDashboardDisplay>("Dash");
 		dash.RPMLabel = Add<Text>("R");
 		dash.KMHLabel = Add<Text>("K");
 		dash.GearLabel = Add<Text>("G");
-		var input = dash.GetComponent<RCCDashboardInputs>();
-		input.RPM = 2500.4f;
-		input.KMH = 88.6f;
 		var pedal = Add<RCCUIController>("Gas");
-		F();
-		Assert.Equal(("2500", "89", "1"), (dash.RPMLabel.text, dash.KMHLabel.text, dash.GearLabel.text));
-		input.Gear = -1;
+		Host.Run(0.1f);
+		Assert.Equal(("3200", "47", "3"), (dash.RPMLabel.text, dash.KMHLabel.text, dash.GearLabel.text));
+		car.reversing = true;
 		pedal.OnPointerDown(null);
 		Host.Run(0.2f);
 		Assert.Equal(("R", 0.6), (dash.GearLabel.text, System.Math.Round(pedal.input, 3)));

@@ -44,6 +44,9 @@ public class LevelFinishTests : SceneTest
 		Assert.Equal(Vector3.one * 60, cam.transform.position);
 		Assert.Equal(hook.position, line.GetPosition(0));
 		Assert.Equal(t.GetComponent<Rigidbody>(), tree.GetComponent<HingeJoint>().connectedBody);
+		tree.localEulerAngles = new Vector3(-20, 0, 0);
+		Host.Run(0.1f);
+		Assert.NotNull(tree.GetComponent<HingeJoint>());
 		tree.localEulerAngles = new Vector3(35, 0, 0);
 		Host.Run(2.5f);
 		Assert.Null(tree.GetComponent<HingeJoint>());
