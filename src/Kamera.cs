@@ -89,6 +89,7 @@ public class Kamera : MonoBehaviour
                     {
                         if (root.transform.GetChild(a).GetComponent<MeshRenderer>() != null && !root.transform.GetChild(a).GetComponent<MatChanger>())
                         {
+                            root.transform.GetChild(a).gameObject.layer = 2;
                             root.transform.GetChild(a).gameObject.AddComponent<MatChanger>();
                         }
                     }

@@ -7,8 +7,8 @@ public class Quality : MonoBehaviour {
    Time.timeScale=1f;
    // Adds system RAM and graphics memory in MB and uses the sum to pick a quality tier.
    Value= SystemInfo.systemMemorySize+ SystemInfo.graphicsMemorySize; // RAM indeki hafıza+ Ekran Kart'ındaki hafıza
-     // Runs only on first launch. Later launches keep the player's saved Quality and the defaults
-     // below.
+     // Writes the tier and the defaults below only on first launch. Every launch then applies
+     // the saved Quality.
      if(!PlayerPrefs.HasKey("Quality"))
      {
       if(Value>4000f)
@@ -53,11 +53,11 @@ public class Quality : MonoBehaviour {
    PlayerPrefs.SetInt("Vibration",1);
    PlayerPrefs.SetFloat("Sensitivity",2f);
    PlayerPrefs.SetInt("SteerMethod",1);
-   QualitySettings.SetQualityLevel(PlayerPrefs.GetInt("Quality"));
    // Resets LastShow only near the start of the session.
    if(Time.time<10f)
   { PlayerPrefs.SetFloat("LastShow" , 0f); }
      }
+   QualitySettings.SetQualityLevel(PlayerPrefs.GetInt("Quality"));
 	}
 	
 	

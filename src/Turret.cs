@@ -22,12 +22,13 @@ void Start () {
 	}
 	/// <summary>
 	/// Fires about eight shots a second. Fire is reset and turned back on after 0.125 seconds
-	/// unless Stop is set.
+	/// unless Stop is set. A pending wait is dropped, so re-entry never runs two chains.
 	/// </summary>
 	void Shoot()
 	{
 	Instantiate(Bullet,transform.position,transform.rotation);
 	Fire=false;
+	StopCoroutine("SK");
 	StartCoroutine("SK");
 	}
 	IEnumerator SK()

@@ -31,7 +31,7 @@ public class CameraHudTests : SceneTest
 		Host.Run(0.04f);
 		b.SendMessage("Press");
 		F();
-		Assert.Equal((2, 0.3f, true), (wall.gameObject.layer, wall.material.color.a, (bool)part.GetComponent<MatChanger>()));
+		Assert.Equal((2, 0.3f, true, 2), (wall.gameObject.layer, wall.material.color.a, (bool)part.GetComponent<MatChanger>(), part.gameObject.layer));
 		Assert.Equal((true, false, Vector3.zero), (kill.activeSelf, follow.enabled, cam.transform.position));
 		cam.SendMessage("InOut");
 		F();

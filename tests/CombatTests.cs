@@ -58,6 +58,21 @@ public class CombatTests : SceneTest
 	}
 
 	[Fact]
+	public void TurretReentryKeepsOneFiringChain()
+	{
+		var t = Truck(Vector3.one * 20);
+		var tu = Add<Turret>("Turret");
+		tu.gameObject.AddComponent<AudioSource>();
+		tu.Bullet = Fx("Shell");
+		Zone("Area", Vector3.zero, 10).AddComponent<TurretArea>().myTurret = tu;
+		Drive(t, Vector3.zero);
+		Drive(t, Vector3.one * 20);
+		Drive(t, Vector3.zero);
+		Host.Run(1f);
+		Assert.InRange(GameObject.FindGameObjectsWithTag("Shell").Length, 6, 9);
+	}
+
+	[Fact]
 	public void DamageStopsAtOneAndExplodesOnce()
 	{
 		Truck();

@@ -203,7 +203,7 @@ public class GameFlowTests : SceneTest
 		Host.Clear();
 		P("Quality", 1);
 		Ground(8000);
-		Assert.Equal((1, false), (G("Quality"), PlayerPrefs.HasKey("Audio")));
+		Assert.Equal((1, false, 1), (G("Quality"), PlayerPrefs.HasKey("Audio"), QualitySettings.GetQualityLevel()));
 	}
 
 	static string Launch(int n, int seed)

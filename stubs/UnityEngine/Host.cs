@@ -15,6 +15,7 @@ namespace UnityEngine
 		{
 			public MonoBehaviour owner;
 			public IEnumerator body;
+			public string name;
 			public object wait;
 			public double resumeAt;
 			public int frame;
@@ -159,11 +160,19 @@ namespace UnityEngine
 			return received;
 		}
 
-		internal static void StartRoutine(MonoBehaviour owner, IEnumerator body)
+		internal static void StartRoutine(MonoBehaviour owner, IEnumerator body, string name = null)
 		{
-			var r = new Routine { owner = owner, body = body };
+			var r = new Routine { owner = owner, body = body, name = name };
 			routines.Add(r);
 			Advance(r);
+		}
+
+		/// <summary>Ends the owner's routines that were started by the given method name.</summary>
+		internal static void StopRoutines(MonoBehaviour owner, string name)
+		{
+			foreach (Routine r in routines)
+				if (r.owner == owner && r.name == name)
+					r.done = true;
 		}
 
 		static void Advance(Routine r)

@@ -219,8 +219,11 @@ namespace UnityEngine
 		public Coroutine StartCoroutine(string methodName)
 		{
 			MethodInfo m = Host.Method(GetType(), methodName);
-			return StartCoroutine((IEnumerator)m.Invoke(this, null));
+			Host.StartRoutine(this, (IEnumerator)m.Invoke(this, null), methodName);
+			return new Coroutine();
 		}
+
+		public void StopCoroutine(string methodName) { Host.StopRoutines(this, methodName); }
 
 		public static void print(object message) { Debug.Log(message); }
 	}
