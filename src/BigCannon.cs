@@ -59,7 +59,7 @@ public class BigCannon : MonoBehaviour {
             Namlu.localPosition = new Vector3(0, 0, -0.01469f);
             Shaker = 0.4f;
             FiredIt = true;
-            transform.root.gameObject.GetComponent<Rigidbody>().AddForce(2E+08f * Time.deltaTime * -transform.root.transform.forward);
+            transform.root.gameObject.GetComponent<Rigidbody>().AddForce(2E+08f * Time.fixedDeltaTime * -transform.root.transform.forward);
             GetComponent<AudioSource>().PlayOneShot(FireSound);
             yield return new WaitForSeconds(4);
             myParts.Stop();

@@ -12,7 +12,7 @@ public class Bullet : MonoBehaviour {
     {
         // Random spread of up to 8 degrees either way on pitch and roll around the spawn rotation.
         transform.localEulerAngles = new Vector3(transform.localEulerAngles.x + Random.Range(-8f, 8f), transform.localEulerAngles.y, transform.localEulerAngles.z + Random.Range(-8f, 8f));
-        GetComponent<Rigidbody>().AddForce(Force * transform.forward * Time.deltaTime);
+        GetComponent<Rigidbody>().AddForce(Force * transform.forward * Time.fixedDeltaTime);
         StartCoroutine(DeathTimer());
 	}
 	

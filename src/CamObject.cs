@@ -40,9 +40,9 @@ public class CamObject : MonoBehaviour
         {
             // Angles are eased from the stored rotx, roty and rotz, which start at zero, not from
             // the current transform.
-            roty = Mathf.Lerp(roty, myRot.y, Time.deltaTime * 10);
-            rotx = Mathf.Lerp(rotx, myRot.x, Time.deltaTime * 10);
-            rotz = Mathf.Lerp(rotz, myRot.z, Time.deltaTime * 10);
+            roty = Mathf.LerpAngle(roty, myRot.y, Time.deltaTime * 10);
+            rotx = Mathf.LerpAngle(rotx, myRot.x, Time.deltaTime * 10);
+            rotz = Mathf.LerpAngle(rotz, myRot.z, Time.deltaTime * 10);
             transform.localEulerAngles = new Vector3(rotx, roty, rotz);
         }
     }

@@ -27,13 +27,13 @@ Rigidbody myCar;
 	
 	if(GetIn)
 	{
-	// Under 80 rpm spray scales with wheel speed, e.g. 40 rpm gives speed 2.5, size 1 and volume
-	// 1. At 80 and above it is capped.
+	// Under 80 rpm spray scales with wheel speed, e.g. 40 rpm gives speed 2.5, size 0.5 and volume
+	// 0.5. At 80 and above it is capped.
 	if(Mathf.Abs(myWheel.rpm)<80f)
 	{
 	myPart.startSpeed=Mathf.Abs(myWheel.rpm)/80f * 5;;
-	myPart.startSize=Mathf.Abs(myWheel.rpm)/40f;
-	AS.volume=Mathf.Abs(myWheel.rpm)/40f;
+	myPart.startSize=Mathf.Abs(myWheel.rpm)/80f;
+	AS.volume=Mathf.Abs(myWheel.rpm)/80f;
 	}
 	else
 	{

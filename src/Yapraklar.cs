@@ -5,6 +5,7 @@ public class Yapraklar : MonoBehaviour {
 	bool Ht;
 	float MyLimit;
 	float MyLStart;
+	float MyTStart;
 	/// <summary>
 	/// Called by message; restarts the sway with an amplitude of 3 to 5 degrees.
 	/// </summary>
@@ -12,6 +13,7 @@ public class Yapraklar : MonoBehaviour {
 		Ht = true;
 		MyLimit = Random.Range (3f, 5f);
 		MyLStart = MyLimit;
+		MyTStart = Time.time;
 	}
 
 	void Update () {
@@ -19,7 +21,7 @@ public class Yapraklar : MonoBehaviour {
 			if (MyLimit > 0) {
 				// Each axis swings between -MyLimit and +MyLimit, and the swing speed drops as
 				// MyLimit decays.
-				transform.localEulerAngles = new Vector3 (-MyLimit + (Mathf.PingPong (2 * Time.time / 1 * MyLimit / MyLStart, MyLimit)) * 2, -MyLimit + (Mathf.PingPong(2*Time.time/1*MyLimit/MyLStart,MyLimit))*2, -MyLimit + (Mathf.PingPong(2*Time.time/1*MyLimit/MyLStart,MyLimit))*2);
+				transform.localEulerAngles = new Vector3 (-MyLimit + (Mathf.PingPong (2 * (Time.time - MyTStart) / 1 * MyLimit / MyLStart, MyLimit)) * 2, -MyLimit + (Mathf.PingPong(2*(Time.time-MyTStart)/1*MyLimit/MyLStart,MyLimit))*2, -MyLimit + (Mathf.PingPong(2*(Time.time-MyTStart)/1*MyLimit/MyLStart,MyLimit))*2);
 			}
 		}
 		if (MyLimit > 0) {

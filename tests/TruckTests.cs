@@ -50,7 +50,7 @@ public class TruckTests : SceneTest
 		Drive(t, In);
 		Host.Step(0.02f);
 		var a = w.GetComponent<AudioSource>();
-		Assert.Equal((2.5f, 1f, 1f, 40f), (ps.startSpeed, ps.startSize, a.volume, em.maxEmission));
+		Assert.Equal((2.5f, 0.5f, 0.5f, 40f), (ps.startSpeed, ps.startSize, a.volume, em.maxEmission));
 		Assert.True(a.clip == clip && a.loop && a.isPlaying);
 		wc.rpm = -200;
 		Host.Step(0.02f);
