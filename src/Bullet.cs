@@ -42,7 +42,7 @@ public class Bullet : MonoBehaviour {
                 GameObject.Find("mixamorig:Hips").SendMessage("KillMe");
             }
 
-            GameObject Hole = (GameObject)Instantiate(Holes[0], transform.position, transform.rotation);
+            GameObject Hole = Instantiate(Holes[0], transform.position, transform.rotation);
             Hole.transform.localEulerAngles = new Vector3(Hole.transform.localEulerAngles.x, Hole.transform.localEulerAngles.y + 180, Hole.transform.localEulerAngles.z);
             // Parenting the hole to the struck transform keeps it stuck to the moving car.
             Hole.transform.parent = x.transform;
@@ -58,7 +58,7 @@ public class Bullet : MonoBehaviour {
         {
             // Integer Random.Range excludes the upper bound, so only Holes[1] or Holes[2] is
             // picked; Holes needs at least three entries.
-            GameObject Hole = (GameObject)Instantiate(Holes[Random.Range(1, 3)], transform.position, transform.rotation);
+            GameObject Hole = Instantiate(Holes[Random.Range(1, 3)], transform.position, transform.rotation);
             Hole.transform.localEulerAngles = new Vector3(Hole.transform.localEulerAngles.x, Hole.transform.localEulerAngles.y + 180, Hole.transform.localEulerAngles.z);
             
             Destroy(gameObject);

@@ -44,7 +44,7 @@ public class CarDamage : MonoBehaviour
     private void CarKiller()
     {
         Instantiate(Expor, GameObject.FindGameObjectWithTag("Player").transform.position, Quaternion.identity);
-        GameObject tirti = (GameObject)Instantiate(Fire, GameObject.FindGameObjectWithTag("Player").transform.position, Quaternion.identity);
+        GameObject tirti = Instantiate(Fire, GameObject.FindGameObjectWithTag("Player").transform.position, Quaternion.identity);
         tirti.transform.parent = GameObject.FindGameObjectWithTag("Player").transform;
         GameObject.FindGameObjectWithTag("Player").GetComponent<Rigidbody>().AddExplosionForce(45000000 * Time.deltaTime, GameObject.FindGameObjectWithTag("Player").transform.position - new Vector3(0, 1, 1), 20);
         // Turns off driving input so the wreck cannot be driven after the blast.

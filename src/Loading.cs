@@ -13,15 +13,15 @@ public class Loading : MonoBehaviour
 		StartCoroutine (loadNow());
 
         // Screens taller than 2:1 scale by width against a 1520 reference.
-        if (Screen.height * 1f / Screen.width * 1f > 0.5f)
+        if (Screen.height * 1f / Screen.width > 0.5f)
         {
-            myScale.scaleFactor = Screen.width * 1f / 1520f;
+            myScale.scaleFactor = Screen.width / 1520f;
         }
         else
         {
             // Wider screens scale down further by the amount the aspect ratio is below 0.5; at
             // 2400 by 1000 that gives 1.579 minus 0.083, about 1.50.
-            myScale.scaleFactor = Screen.width * 1f / 1520f - (0.5f - Screen.height * 1f / Screen.width * 1f);
+            myScale.scaleFactor = Screen.width / 1520f - (0.5f - Screen.height * 1f / Screen.width);
         }
 	}
 

@@ -19,10 +19,10 @@ public class PauseResumeMenu : MonoBehaviour
 		// Tall screens scale by width against a 1520 reference. On screens wider than 2:1 the
 		// factor is cut by how far the ratio falls below 0.5, e.g. 2400x1080 gives 1.579 - 0.05 =
 		// 1.529.
-		if((Screen.height*1.0f / Screen.width*1.0f)>0.5f)
-		 myScale.scaleFactor=(Screen.width*1f)/(1520f);
+		if((Screen.height*1.0f / Screen.width)>0.5f)
+		 myScale.scaleFactor=Screen.width/1520f;
 		else
-		  myScale.scaleFactor=(Screen.width*1f)/(1520f)-(0.5f-Screen.height*1f / Screen.width*1.0f);
+		  myScale.scaleFactor=Screen.width/1520f-(0.5f-Screen.height*1f / Screen.width);
 	  
 	}
 	bool Saver;
