@@ -16,7 +16,7 @@ public AudioClip[] Crash;
 			if(GetComponent<Rigidbody>().velocity.magnitude*3.2f>1){
 				x.transform.root.tag="Terrain";
 				Rigidbody r = x.transform.root.gameObject.AddComponent<Rigidbody> ();
-				destroyAfter d = x.transform.root.gameObject.AddComponent<destroyAfter> ();
+				x.transform.root.gameObject.AddComponent<destroyAfter> ();
 
 				r.drag = 0.5f;
 				r.mass = 200f;

@@ -31,8 +31,6 @@ public class Bullet : MonoBehaviour {
 
     private void OnCollisionEnter(Collision x)
     {
-        ContactPoint cp = x.contacts[0];
-        Quaternion rotation = Quaternion.FromToRotation(Vector3.up, cp.normal);
         // Anything whose root is tagged Player counts as a car hit: hole 0, a push, and one damage
         // point.
         if (x.gameObject.transform.root.gameObject.tag == "Player")

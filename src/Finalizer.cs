@@ -123,8 +123,7 @@ public class Finalizer : MonoBehaviour {
 		Camera.main.gameObject.GetComponent<SmoothFollow> ().enabled = false;
 		Camera.main.gameObject.GetComponent<RCCCameraOrbit> ().enabled = false;
 
-		GameObject[] Seri = new GameObject[GameObject.FindGameObjectsWithTag ("CanDelete").Length];
-		Seri = GameObject.FindGameObjectsWithTag ("CanDelete");
+		GameObject[] Seri = GameObject.FindGameObjectsWithTag ("CanDelete");
 
 		for (int a = 0; a < GameObject.FindGameObjectsWithTag ("CanDelete").Length; a++)
 			Destroy (Seri[a]);
