@@ -26,7 +26,7 @@ public class Kamera : MonoBehaviour
         if (Inside)
         {
             // The first child of OutCamKills is shown only while the view is inside.
-            GameObject.Find("OutCamKills").transform.transform.GetChild(0).gameObject.SetActive(true);
+            GameObject.Find("OutCamKills").transform.GetChild(0).gameObject.SetActive(true);
 
             if(GetComponent<UnityStandardAssets.Utility.SmoothFollow>())
             GetComponent<UnityStandardAssets.Utility.SmoothFollow>().enabled = false;
@@ -51,7 +51,7 @@ public class Kamera : MonoBehaviour
         }
         else
         {
-            GameObject.Find("OutCamKills").transform.transform.GetChild(0).gameObject.SetActive(false);
+            GameObject.Find("OutCamKills").transform.GetChild(0).gameObject.SetActive(false);
 
             if (transform.parent)
             {

@@ -18,7 +18,7 @@ public class KillJoint : MonoBehaviour
             Once = true;
             // Removing the joint frees JeepSink, and CubeLiner is destroyed in the same step.
             Destroy(GameObject.Find("JeepSink").GetComponent<ConfigurableJoint>());
-            Destroy(GameObject.Find("CubeLiner").gameObject); 
+            Destroy(GameObject.Find("CubeLiner")); 
             StartCoroutine(Say());
         }
     }

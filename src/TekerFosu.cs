@@ -9,7 +9,7 @@ Rigidbody myCar;
 	void Start () {
 	myCar=transform.root.GetComponent<Rigidbody>();
 	myWheel=GetComponent<WheelCollider>();
-	myPart=(transform.GetChild(0)).gameObject.GetComponent<ParticleSystem>();
+	myPart=transform.GetChild(0).gameObject.GetComponent<ParticleSystem>();
 	// Adds a looping 3D splash sound at volume zero. The clip is taken from the EngineHeat on
 	// GUIEngine.
 	AS=gameObject.AddComponent<AudioSource>();
@@ -31,7 +31,7 @@ Rigidbody myCar;
 	// 0.5. At 80 and above it is capped.
 	if(Mathf.Abs(myWheel.rpm)<80f)
 	{
-	myPart.startSpeed=Mathf.Abs(myWheel.rpm)/80f * 5;;
+	myPart.startSpeed=Mathf.Abs(myWheel.rpm)/80f * 5;
 	myPart.startSize=Mathf.Abs(myWheel.rpm)/80f;
 	AS.volume=Mathf.Abs(myWheel.rpm)/80f;
 	}

@@ -4,7 +4,7 @@ public class TekerFosurdat : MonoBehaviour {
 public EllipsoidParticleEmitter mc;
 WheelCollider mw;
 	void Start () {
-	mc=(transform.GetChild(0)).GetComponent<EllipsoidParticleEmitter>();
+	mc=transform.GetChild(0).GetComponent<EllipsoidParticleEmitter>();
 	mw=GetComponent<WheelCollider>();
 	}
 	void OnTriggerStay(Collider x) 

@@ -21,7 +21,7 @@ public class Yapraklar : MonoBehaviour {
 			if (MyLimit > 0) {
 				// Each axis swings between -MyLimit and +MyLimit, and the swing speed drops as
 				// MyLimit decays.
-				transform.localEulerAngles = new Vector3 (-MyLimit + (Mathf.PingPong (2 * (Time.time - MyTStart) / 1 * MyLimit / MyLStart, MyLimit)) * 2, -MyLimit + (Mathf.PingPong(2*(Time.time-MyTStart)/1*MyLimit/MyLStart,MyLimit))*2, -MyLimit + (Mathf.PingPong(2*(Time.time-MyTStart)/1*MyLimit/MyLStart,MyLimit))*2);
+				transform.localEulerAngles = new Vector3 (-MyLimit + (Mathf.PingPong (2 * (Time.time - MyTStart) * MyLimit / MyLStart, MyLimit)) * 2, -MyLimit + (Mathf.PingPong(2*(Time.time-MyTStart)*MyLimit/MyLStart,MyLimit))*2, -MyLimit + (Mathf.PingPong(2*(Time.time-MyTStart)*MyLimit/MyLStart,MyLimit))*2);
 			}
 		}
 		if (MyLimit > 0) {
